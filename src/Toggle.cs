@@ -9,10 +9,10 @@ sealed class Toggle : Control
 {
     private bool _on;
     /// <summary>
-    /// Setting On raises Toggled even when the value is unchanged, so assigning it in a handler of
-    /// Toggled recurses without end.
+    /// Setting On repaints and raises Toggled only when the value changes, so a handler of Toggled
+    /// may assign it.
     /// </summary>
-    public bool On { get => _on; set { _on = value; Invalidate(); Toggled?.Invoke(this, EventArgs.Empty); } }
+    public bool On { get => _on; set { if (_on == value) return; _on = value; Invalidate(); Toggled?.Invoke(this, EventArgs.Empty); } }
 
     public event EventHandler? Toggled;
 
