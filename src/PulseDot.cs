@@ -7,7 +7,7 @@ namespace HelpMij;
 
 sealed class PulseDot : Control
 {
-    private readonly Timer _t;
+    private readonly Timer _timer;
     private float _phase;
     public Color DotColor = Ui.Green2;
 
@@ -15,18 +15,18 @@ sealed class PulseDot : Control
     {
         Size = new Size(16, 16);
         SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
-        _t = new Timer { Interval = 45 };
+        _timer = new Timer { Interval = 45 };
         // Phase grows 0.06 per 45 ms tick and wraps past 1, so one pulse lasts about 17 ticks,
         // roughly 0.8 s.
-        _t.Tick += (_, _) => { _phase += 0.06f; if (_phase > 1f) _phase = 0f; Invalidate(); };
-        _t.Start();
+        _timer.Tick += (_, _) => { _phase += 0.06f; if (_phase > 1f) _phase = 0f; Invalidate(); };
+        _timer.Start();
     }
 
     protected override void Dispose(bool disposing)
     {
         // The timer keeps ticking and invalidating until disposed, so it is released with the
         // control.
-        if (disposing) _t.Dispose();
+        if (disposing) _timer.Dispose();
         base.Dispose(disposing);
     }
 
