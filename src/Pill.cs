@@ -22,7 +22,7 @@ sealed class Pill : Control
     {
         var g = e.Graphics;
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        using (var bg0 = new SolidBrush(Parent?.BackColor ?? Ui.Bg)) g.FillRectangle(bg0, ClientRectangle);
+        using (var bg = new SolidBrush(Parent?.BackColor ?? Ui.Bg)) g.FillRectangle(bg, ClientRectangle);
         var rect = new Rectangle(0, 0, Width - 1, Height - 1);
         // A corner radius of half the height turns the ends into full semicircles.
         using var path = Ui.Round(rect, Height / 2);

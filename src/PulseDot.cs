@@ -34,7 +34,7 @@ sealed class PulseDot : Control
     {
         var g = e.Graphics;
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        using (var bg0 = new SolidBrush(Parent?.BackColor ?? Ui.Bg)) g.FillRectangle(bg0, ClientRectangle);
+        using (var bg = new SolidBrush(Parent?.BackColor ?? Ui.Bg)) g.FillRectangle(bg, ClientRectangle);
         float cx = Width / 2f, cy = Height / 2f;
         // The glow widens from radius 4 to 11 while alpha falls from 110 to 0, so it fades as it
         // grows.

@@ -39,7 +39,7 @@ sealed class Toggle : Control
         g.SmoothingMode = SmoothingMode.AntiAlias;
         // Filling with the parent's color first makes the rounded corners blend in, since the
         // control itself is opaque.
-        using (var bg0 = new SolidBrush(Parent?.BackColor ?? Ui.Bg)) g.FillRectangle(bg0, ClientRectangle);
+        using (var bg = new SolidBrush(Parent?.BackColor ?? Ui.Bg)) g.FillRectangle(bg, ClientRectangle);
         using var path = Ui.Round(new Rectangle(0, 0, Width - 1, Height - 1), Height / 2);
         using (var track = new SolidBrush(_on ? Ui.Green2 : Color.FromArgb(57, 65, 79))) g.FillPath(track, path);
         // The knob sits 4 pixels in from every edge: at the default 46x26 it is 18 wide, at x 4
