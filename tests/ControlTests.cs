@@ -28,8 +28,7 @@ public sealed class ControlTests
     public void PillFillsBackCornersAndCentredText()
     {
         using var pill = new Pill("ON") { Width = 80 };
-        Color fill = pill.Back;
-        int back = fill.ToArgb();
+        int back = pill.Back.ToArgb();
         using (var bmp = Draw(pill))
         {
             Assert.Equal(back, Argb(bmp, 12, 12));
@@ -89,11 +88,10 @@ public sealed class ControlTests
     public void PulseDotGlowChangesAsItsTimerTicks()
     {
         using var dot = new PulseDot();
-        Color color = dot.DotColor;
         int first;
         using (var bmp = Draw(dot))
         {
-            Assert.Equal(color.ToArgb(), Argb(bmp, 8, 8));
+            Assert.Equal(dot.DotColor.ToArgb(), Argb(bmp, 8, 8));
             first = Argb(bmp, 13, 8);
         }
         var watch = Stopwatch.StartNew();
